@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class BaseBehaviour : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}
