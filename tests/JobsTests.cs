@@ -333,5 +333,9 @@ public class JobsTests
         Script<_Manager>().closePanel();
         Frames(1);
         Assert.False(Panel.activeSelf);
+
+        Engine.Click(GameObject.FindGameObjectWithTag("miner"));
+        Frames(1);
+        AssertCard("Miner");
     }
 }

@@ -23,7 +23,7 @@ public class minerScript : MonoBehaviour
 
         target = GameObject.FindGameObjectWithTag("nothing");
         speed = Random.Range(1.75f, 2.5f);
-        job = "Farmer";
+        job = "Miner";
         name = nameArray.firstNames[randomFirst] + " " + nameArray.lastNames[randomLast];
         hobby = nameArray.hobbies[randomHobby];
     }
