@@ -155,10 +155,9 @@ public static class Program
                 Find<pressStart>()?.Startgane();
                 Run(1);
                 return true;
-            case "w" when counted: return Hold(KeyCode.W, n);
-            case "a" when counted: return Hold(KeyCode.A, n);
-            case "s" when counted: return Hold(KeyCode.S, n);
-            case "d" when counted: return Hold(KeyCode.D, n);
+            case "w" or "a" or "s" or "d" when counted:
+                Hold(Enum.Parse<KeyCode>(words[0].ToUpper()), n);
+                return true;
             case "wait" when counted:
                 Run(n);
                 return true;
@@ -180,19 +179,18 @@ public static class Program
         return false;
     }
 
-    static T Find<T>() => Engine.objects.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+    public static T Find<T>() => Engine.objects.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 
-    static void Run(int frames)
+    public static void Run(int frames)
     {
         for (int i = 0; i < frames; i++) Engine.Frame(Levels.frame);
     }
 
-    static bool Hold(KeyCode key, int frames)
+    public static void Hold(KeyCode key, int frames)
     {
         Input.held.Add(key);
         Run(frames);
         Input.held.Remove(key);
-        return true;
     }
 
     static string At(Vector3 p) => $"({p.x:F2}, {p.y:F2})";

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Program;
 
 // The scripts keep static state: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -21,25 +22,13 @@ public class JobsTests
         _Manager.characterPanelBool = false;
         Levels.Register();
         Application.LoadLevel(1);
-        Frames(1);
-    }
-
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++) Engine.Frame(Levels.frame);
-    }
-
-    static void Hold(KeyCode key, int frames)
-    {
-        Input.held.Add(key);
-        Frames(frames);
-        Input.held.Remove(key);
+        Run(1);
     }
 
     static void RunTo(int hour, int thenFrames)
     {
-        while (Timer.hour != hour) Frames(1);
-        Frames(thenFrames);
+        while (Timer.hour != hour) Run(1);
+        Run(thenFrames);
     }
 
     static string Hud(string start) =>
@@ -47,11 +36,9 @@ public class JobsTests
 
     static GameObject Named(string name) => Engine.objects.FirstOrDefault(g => g.name == name);
 
-    static T Script<T>() => Engine.objects.Select(g => g.GetComponent<T>()).First(c => c != null);
-
     static Vector3 Place(string tag) => GameObject.FindGameObjectWithTag(tag).transform.position;
 
-    static GameObject Panel => Script<_Manager>().characterPanelOBJ;
+    static GameObject Panel => Find<_Manager>().characterPanelOBJ;
 
     static void AssertCard(params string[] jobs)
     {
@@ -67,11 +54,11 @@ public class JobsTests
     public void StartButtonLoadsTheTownWithItsHud()
     {
         Application.LoadLevel(0);
-        Frames(1);
+        Run(1);
         Assert.Null(Hud("Day: "));
 
-        Script<pressStart>().Startgane();
-        Frames(1);
+        Find<pressStart>().Startgane();
+        Run(1);
 
         Assert.Equal("Day: 1 00:00", Hud("Day: "));
         Assert.Equal("Rituals: 0", Hud("Rituals: "));
@@ -104,7 +91,7 @@ public class JobsTests
         Vector3 taxi = Place("Player");
         Assert.InRange(camera.position.x, 0.1f, taxi.x - 0.1f);
 
-        Frames(50);
+        Run(50);
 
         Assert.Equal(taxi.x, camera.position.x, 2);
         Assert.Equal(taxi.y, camera.position.y, 2);
@@ -115,7 +102,7 @@ public class JobsTests
     public void ClickingANearPassengerShowsWhoTheyAreAndPauses()
     {
         Engine.Click(GameObject.FindGameObjectWithTag("ped"));
-        Frames(1);
+        Run(1);
 
         AssertCard(nameArray.jobs);
         string clock = Hud("Day: ");
@@ -129,7 +116,7 @@ public class JobsTests
     {
         Hold(KeyCode.D, 20);
         Engine.Click(GameObject.FindGameObjectWithTag("ped"));
-        Frames(1);
+        Run(1);
 
         Assert.False(Panel.activeSelf);
         Assert.Equal(1, Time.timeScale);
@@ -139,10 +126,10 @@ public class JobsTests
     public void ClosingThePanelLetsTheGameGoOn()
     {
         Engine.Click(GameObject.FindGameObjectWithTag("ped"));
-        Frames(1);
+        Run(1);
 
-        Script<_Manager>().closePanel();
-        Frames(1);
+        Find<_Manager>().closePanel();
+        Run(1);
         Hold(KeyCode.W, 10);
 
         Assert.False(Panel.activeSelf);
@@ -155,9 +142,9 @@ public class JobsTests
         var ped = GameObject.FindGameObjectWithTag("ped");
         var passenger = ped.GetComponent<TaxiPed>();
         Engine.Click(ped);
-        Frames(1);
-        Script<_Manager>().acceptJourney();
-        Frames(1);
+        Run(1);
+        Find<_Manager>().acceptJourney();
+        Run(1);
 
         Vector3 target = passenger.target.transform.position;
         Assert.Contains(passenger.target, listofDestinations.destinations);
@@ -170,7 +157,7 @@ public class JobsTests
 
         // The destinations lie along the taxi's four ways from its start.
         Hold(target.x < 0 ? (target.y > 0 ? KeyCode.W : KeyCode.A) : (target.y > 0 ? KeyCode.D : KeyCode.S), 20);
-        Frames(1);
+        Run(1);
 
         Assert.Equal("Rituals: 1", Hud("Rituals: "));
         Assert.Null(Named("Marker"));
@@ -179,9 +166,9 @@ public class JobsTests
         Assert.Contains(newPed.transform.position, GameObject.FindGameObjectsWithTag("spawnPoint").Select(s => s.transform.position));
         Assert.Equal(newPed.transform.position.y + 0.6f, Named("quest").transform.position.y, 3);
 
-        Frames(110);
+        Run(110);
         Assert.Equal(new[] { newPed }, GameObject.FindGameObjectsWithTag("ped"));
-        Frames(150);
+        Run(150);
         Assert.Equal(new Vector3(0, -300, 0), Named("ritualPanel").transform.position);
     }
 
@@ -189,10 +176,10 @@ public class JobsTests
     public void WhenTheTimerRunsOutNoRitualCountsAndANewPassengerComes()
     {
         Engine.Click(GameObject.FindGameObjectWithTag("ped"));
-        Frames(1);
-        Script<_Manager>().acceptJourney();
-        while (TaxiCode.taxiTimer > 0 || TaxiPed.taxiAccept) Frames(1);
-        Frames(1);
+        Run(1);
+        Find<_Manager>().acceptJourney();
+        while (TaxiCode.taxiTimer > 0 || TaxiPed.taxiAccept) Run(1);
+        Run(1);
 
         Assert.Equal("Rituals: 0", Hud("Rituals: "));
         Assert.Null(Named("Marker"));
@@ -218,7 +205,7 @@ public class JobsTests
         int frames = 0;
         while (Hud("Day: ") != "Day: 2 00:00" && frames < 3000)
         {
-            Frames(1);
+            Run(1);
             frames++;
             seen.Add(Hud("Day: "));
         }
@@ -240,14 +227,14 @@ public class JobsTests
         RunTo(4, 250);
         Assert.All(farmers, f => Assert.Equal(Place("farm"), f.transform.position));
         float food = playerStats.food;
-        Frames(10);
+        Run(10);
         Assert.True(playerStats.food > food);
 
         RunTo(9, 180);
         Assert.Equal(Place("revoltSpot1"), farmers[0].transform.position);
         Assert.All(farmers.Skip(1), f => Assert.Equal(Place("food"), f.transform.position));
         food = playerStats.food;
-        Frames(10);
+        Run(10);
         Assert.True(playerStats.food < food);
 
         RunTo(11, 180);
@@ -257,7 +244,7 @@ public class JobsTests
         Assert.All(farmers, f => Assert.Equal(Place("home"), f.transform.position));
         food = playerStats.food;
         float money = playerStats.money;
-        Frames(10);
+        Run(10);
         Assert.True(playerStats.food < food);
         Assert.True(playerStats.money < money);
     }
@@ -270,7 +257,7 @@ public class JobsTests
         RunTo(8, 150);
         Assert.All(miners, m => Assert.Equal(Place("mine"), m.transform.position));
         float money = playerStats.money;
-        Frames(10);
+        Run(10);
         Assert.True(playerStats.money > money);
 
         RunTo(12, 150);
@@ -290,7 +277,7 @@ public class JobsTests
         Assert.Equal("Coercion: 50.00%", Hud("Coercion: "));
 
         playerStats.money = 20;
-        Frames(2);
+        Run(2);
 
         Assert.Equal("Loyality: 40.00%", Hud("Loyality: "));
     }
@@ -300,16 +287,16 @@ public class JobsTests
     {
         var farmer = GameObject.FindGameObjectWithTag("farmer").GetComponent<FarmerScript>();
         farmer.angry = 20;
-        Frames(1);
+        Run(1);
         Assert.False(farmer.revolt);
 
         playerStats.food = 20;
-        Frames(2);
+        Run(2);
         Assert.True(farmer.revolt);
         Assert.InRange(farmer.revoltAction, 0, 2);
 
         playerStats.food = 23;
-        Frames(2);
+        Run(2);
         Assert.False(farmer.revolt);
     }
 
@@ -325,17 +312,17 @@ public class JobsTests
     {
         var farmer = GameObject.FindGameObjectWithTag("farmer");
         Engine.Click(farmer);
-        Frames(1);
+        Run(1);
         AssertCard("Farmer");
         string clock = Hud("Day: ");
-        Frames(300);
+        Run(300);
         Assert.Equal(clock, Hud("Day: "));
-        Script<_Manager>().closePanel();
-        Frames(1);
+        Find<_Manager>().closePanel();
+        Run(1);
         Assert.False(Panel.activeSelf);
 
         Engine.Click(GameObject.FindGameObjectWithTag("miner"));
-        Frames(1);
+        Run(1);
         AssertCard("Miner");
     }
 }
