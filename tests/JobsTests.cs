@@ -229,6 +229,13 @@ public class JobsTests
         float food = playerStats.food;
         Run(10);
         Assert.True(playerStats.food > food);
+        // A second at the farm grows the same food at twice the frame rate.
+        food = playerStats.food;
+        Run(50);
+        float grown = playerStats.food - food;
+        food = playerStats.food;
+        for (int i = 0; i < 100; i++) Engine.Frame(Levels.frame / 2);
+        Assert.Equal(grown, playerStats.food - food, 3);
 
         RunTo(9, 180);
         Assert.Equal(Place("revoltSpot1"), farmers[0].transform.position);
@@ -259,6 +266,13 @@ public class JobsTests
         float money = playerStats.money;
         Run(10);
         Assert.True(playerStats.money > money);
+        // A second at the mine earns the same at twice the frame rate.
+        money = playerStats.money;
+        Run(50);
+        float earned = playerStats.money - money;
+        money = playerStats.money;
+        for (int i = 0; i < 100; i++) Engine.Frame(Levels.frame / 2);
+        Assert.Equal(earned, playerStats.money - money, 3);
 
         RunTo(12, 150);
         Assert.All(miners, m => Assert.Equal(Place("food"), m.transform.position));

@@ -91,7 +91,7 @@ public class FarmerScript : MonoBehaviour
         if (target == GameObject.FindGameObjectWithTag("farm"))
         {
             if (moving == false) {
-                playerStats.food += 0.001f;
+                playerStats.food += 0.05f * Time.deltaTime;
             }
         }
 
@@ -99,7 +99,7 @@ public class FarmerScript : MonoBehaviour
         {
             if (moving == false)
             {
-                playerStats.food -= 0.002f;
+                playerStats.food -= 0.1f * Time.deltaTime;
             }
         }
 
@@ -107,9 +107,9 @@ public class FarmerScript : MonoBehaviour
         {
             if (moving == false)
             {
-                playerStats.food -= 0.001f;
+                playerStats.food -= 0.05f * Time.deltaTime;
             }
-            playerStats.money -= 0.0005f;
+            playerStats.money -= 0.025f * Time.deltaTime;
         }
 
         //Loyality update

@@ -68,14 +68,14 @@ public class minerScript : MonoBehaviour
         {
             if (moving == false)
             {
-                playerStats.money += 0.001f;
+                playerStats.money += 0.05f * Time.deltaTime;
             }
         }
         if (target == GameObject.FindGameObjectWithTag("food"))
         {
             if (moving == false)
             {
-                playerStats.food -= 0.002f;
+                playerStats.food -= 0.1f * Time.deltaTime;
             }
         }
 
@@ -83,9 +83,9 @@ public class minerScript : MonoBehaviour
         {
             if (moving == false)
             {
-                playerStats.food -= 0.001f;
+                playerStats.food -= 0.05f * Time.deltaTime;
             }
-            playerStats.money -= 0.0005f;
+            playerStats.money -= 0.025f * Time.deltaTime;
         }
     }
 
