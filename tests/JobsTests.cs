@@ -50,6 +50,16 @@ public class JobsTests
         Assert.Contains(Hud("Hobby: ").Substring(7), nameArray.hobbies);
     }
 
+    static void AssertSameSecondAtTwiceTheFrameRate(System.Func<float> stat)
+    {
+        float start = stat();
+        Run(50);
+        float change = stat() - start;
+        start = stat();
+        for (int i = 0; i < 100; i++) Engine.Frame(Levels.frame / 2);
+        Assert.Equal(change, stat() - start, 3);
+    }
+
     [Fact]
     public void StartButtonLoadsTheTownWithItsHud()
     {
@@ -230,12 +240,7 @@ public class JobsTests
         Run(10);
         Assert.True(playerStats.food > food);
         // A second at the farm grows the same food at twice the frame rate.
-        food = playerStats.food;
-        Run(50);
-        float grown = playerStats.food - food;
-        food = playerStats.food;
-        for (int i = 0; i < 100; i++) Engine.Frame(Levels.frame / 2);
-        Assert.Equal(grown, playerStats.food - food, 3);
+        AssertSameSecondAtTwiceTheFrameRate(() => playerStats.food);
 
         RunTo(9, 180);
         Assert.Equal(Place("revoltSpot1"), farmers[0].transform.position);
@@ -267,12 +272,7 @@ public class JobsTests
         Run(10);
         Assert.True(playerStats.money > money);
         // A second at the mine earns the same at twice the frame rate.
-        money = playerStats.money;
-        Run(50);
-        float earned = playerStats.money - money;
-        money = playerStats.money;
-        for (int i = 0; i < 100; i++) Engine.Frame(Levels.frame / 2);
-        Assert.Equal(earned, playerStats.money - money, 3);
+        AssertSameSecondAtTwiceTheFrameRate(() => playerStats.money);
 
         RunTo(12, 150);
         Assert.All(miners, m => Assert.Equal(Place("food"), m.transform.position));
