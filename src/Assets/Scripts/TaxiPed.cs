@@ -102,8 +102,7 @@ public class TaxiPed : MonoBehaviour
 
     private void OnMouseDown()
     {
-        GameObject destinationPicked = listofDestinations.destinations[Random.Range(1,4)];
-        target = destinationPicked;
+        target = listofDestinations.destinations[Random.Range(1,4)];
 
         float d = Vector3.Distance(this.transform.position, taxi.transform.position);
         if (d < 1.5f) {
